@@ -39,6 +39,10 @@ public class ParticleRenderScript : MonoBehaviour
 			pr.particleRenderMode = ParticleRenderMode.Billboard;
 			// Indices 0 and 1 require mats to hold at least two materials.
 			pr.material = mats[0];
+			if ((UnityEngine.Object)pe == (UnityEngine.Object)null)
+			{
+				return;
+			}
 			pe.particleEmitter.minEnergy = 1.5f;
 			pe.particleEmitter.maxEnergy = 2f;
 			pe.particleEmitter.minSize = 1f;
@@ -50,6 +54,10 @@ public class ParticleRenderScript : MonoBehaviour
 		{
 			pr.particleRenderMode = ParticleRenderMode.HorizontalBillboard;
 			pr.material = mats[1];
+			if ((UnityEngine.Object)pe == (UnityEngine.Object)null)
+			{
+				return;
+			}
 			pe.particleEmitter.minEnergy = 0.1f;
 			pe.particleEmitter.maxEnergy = 0.2f;
 			pe.particleEmitter.minSize = 0.01f;
