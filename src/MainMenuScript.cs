@@ -160,7 +160,7 @@ public class MainMenuScript : MonoBehaviour
 	{
 		// Runs only when the graph flag is set and a material is assigned; without a material
 		// SetPass has nothing to draw with.
-		if (showfpsgraph && (UnityEngine.Object)mat != (UnityEngine.Object)null)
+		if (showfpsgraph && mat != null)
 		{
 			GL.PushMatrix();
 			// Pixel matrix makes each vertex (column j, value fpsArray[j]) land in screen pixels,
@@ -246,7 +246,7 @@ public class MainMenuScript : MonoBehaviour
 		// Background is drawn before the skin is set, so it appears even while the loading screen
 		// covers it.
 		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), backgroundTexture);
-		if ((UnityEngine.Object)skin != (UnityEngine.Object)null)
+		if (skin != null)
 		{
 			GUI.skin = skin;
 		}
@@ -332,7 +332,7 @@ public class MainMenuScript : MonoBehaviour
 
 	public virtual void ShowSettings()
 	{
-		if ((UnityEngine.Object)otherSkin != (UnityEngine.Object)null)
+		if (otherSkin != null)
 		{
 			GUI.skin = otherSkin;
 		}
@@ -454,7 +454,7 @@ public class MainMenuScript : MonoBehaviour
 	public virtual void ShowCredits()
 	{
 		BeginPage(Screen.width, Screen.height + 375);
-		if ((UnityEngine.Object)creditSkin != (UnityEngine.Object)null)
+		if (creditSkin != null)
 		{
 			GUI.skin = creditSkin;
 		}
@@ -465,7 +465,7 @@ public class MainMenuScript : MonoBehaviour
 	public virtual void ShowHelp()
 	{
 		BeginPage(Screen.width, Screen.height + 375);
-		if ((UnityEngine.Object)creditSkin != (UnityEngine.Object)null)
+		if (creditSkin != null)
 		{
 			GUI.skin = creditSkin;
 		}
@@ -510,7 +510,7 @@ public class MainMenuScript : MonoBehaviour
 
 	public virtual void VolumeControl()
 	{
-		if ((UnityEngine.Object)skin != (UnityEngine.Object)null)
+		if (skin != null)
 		{
 			GUI.skin = skin;
 		}
@@ -540,7 +540,7 @@ public class MainMenuScript : MonoBehaviour
 
 	public virtual void QualityControl()
 	{
-		if ((UnityEngine.Object)otherSkin != (UnityEngine.Object)null)
+		if (otherSkin != null)
 		{
 			GUI.skin = otherSkin;
 		}

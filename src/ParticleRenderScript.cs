@@ -22,7 +22,7 @@ public class ParticleRenderScript : MonoBehaviour
 		// Looked up by string type name, so only an EllipsoidParticleEmitter is found; other
 		// emitter types leave pe null.
 		pe = (ParticleEmitter)GetComponent("EllipsoidParticleEmitter");
-		if ((UnityEngine.Object)pe == (UnityEngine.Object)null)
+		if (pe == null)
 		{
 			print("pe is null");
 		}
@@ -39,7 +39,7 @@ public class ParticleRenderScript : MonoBehaviour
 			pr.particleRenderMode = ParticleRenderMode.Billboard;
 			// Indices 0 and 1 require mats to hold at least two materials.
 			pr.material = mats[0];
-			if ((UnityEngine.Object)pe == (UnityEngine.Object)null)
+			if (pe == null)
 			{
 				return;
 			}
@@ -54,7 +54,7 @@ public class ParticleRenderScript : MonoBehaviour
 		{
 			pr.particleRenderMode = ParticleRenderMode.HorizontalBillboard;
 			pr.material = mats[1];
-			if ((UnityEngine.Object)pe == (UnityEngine.Object)null)
+			if (pe == null)
 			{
 				return;
 			}
