@@ -176,7 +176,7 @@ public class MainMenuScript : MonoBehaviour
 				GL.Begin(GL.LINES);
 				for (int j = 0; j < fpsArray.Length; j++)
 				{
-					GL.Vertex3((float)j, (float)fpsArray[j], glDepth);
+					GL.Vertex3(j, fpsArray[j], glDepth);
 				}
 				GL.End();
 			}
@@ -288,42 +288,42 @@ public class MainMenuScript : MonoBehaviour
 	/// </summary>
 	public virtual void StartGame()
 	{
-		GUI.DrawTexture(new Rect(15f, Screen.height - goProTexture.height + 5, (float)goProTexture.width / 1.2f, (float)goProTexture.height / 1.2f), goProTexture);
+		GUI.DrawTexture(new Rect(15f, Screen.height - goProTexture.height + 5, goProTexture.width / 1.2f, goProTexture.height / 1.2f), goProTexture);
 		// Button widths are texture width divided by 1.4 while heights stay full, so images are
 		// squeezed horizontally; a 280x100 texture yields a 200x100 button.
-		if (GUI.Button(new Rect(90f, Screen.height / 1.5f - 110f, (float)mPlay.width / 1.4f, mPlay.height), mPlay, string.Empty))
+		if (GUI.Button(new Rect(90f, Screen.height / 1.5f - 110f, mPlay.width / 1.4f, mPlay.height), mPlay, string.Empty))
 		{
 			// Setting the flag before LoadLevel makes the next OnGUI pass show the loading screen
 			// instead of menu buttons.
 			isLoading = true;
 			Application.LoadLevel("CarSelect");
 		}
-		if (GUI.Button(new Rect(Screen.width / 2 + 5, Screen.height / 1.5f - 110f, (float)mSettings.width / 1.4f, mSettings.height), mSettings, string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 2 + 5, Screen.height / 1.5f - 110f, mSettings.width / 1.4f, mSettings.height), mSettings, string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			currentPage = Page.Options;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - helpTexture.width / 2), Screen.height / 1.5f + 20 - 65, (float)helpTexture.width / 1.4f, helpTexture.height), helpTexture, string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 2 - helpTexture.width / 2, Screen.height / 1.5f + 20 - 65, helpTexture.width / 1.4f, helpTexture.height), helpTexture, string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			currentPage = Page.HelpPage;
 		}
-		if (GUI.Button(new Rect(15f, Screen.height / 1.5f + 20 + 10, (float)mCredits.width / 1.4f, mCredits.height), mCredits, string.Empty))
+		if (GUI.Button(new Rect(15f, Screen.height / 1.5f + 20 + 10, mCredits.width / 1.4f, mCredits.height), mCredits, string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			currentPage = Page.Credits;
 		}
-		if (GUI.Button(new Rect(Screen.width / 2 - 65, Screen.height / 1.5f + 20 + 10, (float)mExit.width / 1.4f, mExit.height), mExit, string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 2 - 65, Screen.height / 1.5f + 20 + 10, mExit.width / 1.4f, mExit.height), mExit, string.Empty))
 		{
 			Application.Quit();
 		}
 		// Position is derived from facebookTexture's size even though hyzapTexture is drawn, so
 		// swapping the facebook image moves this button.
-		if (GUI.Button(new Rect(Screen.width / 2 + 45 + facebookTexture.width * 5 - 50, Screen.height - facebookTexture.height - 10, (float)hyzapTexture.width / 1.5f, (float)hyzapTexture.height / 1.5f), hyzapTexture, string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 2 + 45 + facebookTexture.width * 5 - 50, Screen.height - facebookTexture.height - 10, hyzapTexture.width / 1.5f, hyzapTexture.height / 1.5f), hyzapTexture, string.Empty))
 		{
 			CBUIManager.ShowMoreApps();
 		}
-		if (GUI.Button(new Rect(Screen.width / 2 + 45 + facebookTexture.width - 13, Screen.height - facebookTexture.height - 5, (float)vicGames.width / 1.5f, (float)vicGames.height / 1.5f), vicGames, string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 2 + 45 + facebookTexture.width - 13, Screen.height - facebookTexture.height - 5, vicGames.width / 1.5f, vicGames.height / 1.5f), vicGames, string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			currentPage = Page.MoreGames;
@@ -368,82 +368,82 @@ public class MainMenuScript : MonoBehaviour
 		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), vicGamesBG);
 		// Icons form a 5x3 grid: columns centred at 1/6, 1/3, 1/2, 2/3 and 5/6 of width, rows at
 		// height/3.75, /2.15 and /1.5.
-		if (GUI.Button(new Rect((float)(Screen.width / 6 - moreGameIcons[0].width / 2), (float)Screen.height / 3.75f - moreGameIcons[0].height / 2, moreGameIcons[0].width, moreGameIcons[0].height), moreGameIcons[0], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 6 - moreGameIcons[0].width / 2, Screen.height / 3.75f - moreGameIcons[0].height / 2, moreGameIcons[0].width, moreGameIcons[0].height), moreGameIcons[0], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.carracing");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 3 - moreGameIcons[1].width / 2), (float)Screen.height / 3.75f - moreGameIcons[1].height / 2, moreGameIcons[1].width, moreGameIcons[1].height), moreGameIcons[1], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 3 - moreGameIcons[1].width / 2, Screen.height / 3.75f - moreGameIcons[1].height / 2, moreGameIcons[1].width, moreGameIcons[1].height), moreGameIcons[1], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.nacar");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - moreGameIcons[2].width / 2), (float)Screen.height / 3.75f - moreGameIcons[2].height / 2, moreGameIcons[2].width, moreGameIcons[2].height), moreGameIcons[2], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 2 - moreGameIcons[2].width / 2, Screen.height / 3.75f - moreGameIcons[2].height / 2, moreGameIcons[2].width, moreGameIcons[2].height), moreGameIcons[2], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.sukhudukhu");
 		}
-		if (GUI.Button(new Rect((float)Screen.width / 1.5f - moreGameIcons[3].width / 2, (float)Screen.height / 3.75f - moreGameIcons[3].height / 2, moreGameIcons[3].width, moreGameIcons[3].height), moreGameIcons[3], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 1.5f - moreGameIcons[3].width / 2, Screen.height / 3.75f - moreGameIcons[3].height / 2, moreGameIcons[3].width, moreGameIcons[3].height), moreGameIcons[3], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.racingcargame");
 		}
-		if (GUI.Button(new Rect((float)Screen.width / 1.2f - moreGameIcons[4].width / 2, (float)Screen.height / 3.75f - moreGameIcons[4].height / 2, moreGameIcons[4].width, moreGameIcons[4].height), moreGameIcons[4], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 1.2f - moreGameIcons[4].width / 2, Screen.height / 3.75f - moreGameIcons[4].height / 2, moreGameIcons[4].width, moreGameIcons[4].height), moreGameIcons[4], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.puzzlegame");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 6 - moreGameIcons[5].width / 2), (float)Screen.height / 2.15f - moreGameIcons[5].height / 2, moreGameIcons[5].width, moreGameIcons[5].height), moreGameIcons[5], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 6 - moreGameIcons[5].width / 2, Screen.height / 2.15f - moreGameIcons[5].height / 2, moreGameIcons[5].width, moreGameIcons[5].height), moreGameIcons[5], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.morningwalk");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 3 - moreGameIcons[6].width / 2), (float)Screen.height / 2.15f - moreGameIcons[6].height / 2, moreGameIcons[6].width, moreGameIcons[6].height), moreGameIcons[6], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 3 - moreGameIcons[6].width / 2, Screen.height / 2.15f - moreGameIcons[6].height / 2, moreGameIcons[6].width, moreGameIcons[6].height), moreGameIcons[6], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.bestcasualgame");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - moreGameIcons[7].width / 2), (float)Screen.height / 2.15f - moreGameIcons[7].height / 2, moreGameIcons[7].width, moreGameIcons[7].height), moreGameIcons[7], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 2 - moreGameIcons[7].width / 2, Screen.height / 2.15f - moreGameIcons[7].height / 2, moreGameIcons[7].width, moreGameIcons[7].height), moreGameIcons[7], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.lalkamalneelkamal");
 		}
-		if (GUI.Button(new Rect((float)Screen.width / 1.5f - moreGameIcons[8].width / 2, (float)Screen.height / 2.15f - moreGameIcons[8].height / 2, moreGameIcons[8].width, moreGameIcons[8].height), moreGameIcons[8], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 1.5f - moreGameIcons[8].width / 2, Screen.height / 2.15f - moreGameIcons[8].height / 2, moreGameIcons[8].width, moreGameIcons[8].height), moreGameIcons[8], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.jumpingjack");
 		}
-		if (GUI.Button(new Rect((float)Screen.width / 1.2f - moreGameIcons[9].width / 2, (float)Screen.height / 2.15f - moreGameIcons[9].height / 2, moreGameIcons[9].width, moreGameIcons[9].height), moreGameIcons[9], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 1.2f - moreGameIcons[9].width / 2, Screen.height / 2.15f - moreGameIcons[9].height / 2, moreGameIcons[9].width, moreGameIcons[9].height), moreGameIcons[9], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.healthtips");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 6 - moreGameIcons[10].width / 2), (float)Screen.height / 1.5f - moreGameIcons[10].height / 2, moreGameIcons[10].width, moreGameIcons[10].height), moreGameIcons[10], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 6 - moreGameIcons[10].width / 2, Screen.height / 1.5f - moreGameIcons[10].height / 2, moreGameIcons[10].width, moreGameIcons[10].height), moreGameIcons[10], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.egs.fpsgame");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 3 - moreGameIcons[11].width / 2), (float)Screen.height / 1.5f - moreGameIcons[11].height / 2, moreGameIcons[11].width, moreGameIcons[11].height), moreGameIcons[11], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 3 - moreGameIcons[11].width / 2, Screen.height / 1.5f - moreGameIcons[11].height / 2, moreGameIcons[11].width, moreGameIcons[11].height), moreGameIcons[11], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.comics");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - moreGameIcons[12].width / 2), (float)Screen.height / 1.5f - moreGameIcons[12].height / 2, moreGameIcons[12].width, moreGameIcons[12].height), moreGameIcons[12], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 2 - moreGameIcons[12].width / 2, Screen.height / 1.5f - moreGameIcons[12].height / 2, moreGameIcons[12].width, moreGameIcons[12].height), moreGameIcons[12], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.mymanager");
 		}
-		if (GUI.Button(new Rect((float)Screen.width / 1.5f - moreGameIcons[13].width / 2, (float)Screen.height / 1.5f - moreGameIcons[13].height / 2, moreGameIcons[13].width, moreGameIcons[13].height), moreGameIcons[13], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 1.5f - moreGameIcons[13].width / 2, Screen.height / 1.5f - moreGameIcons[13].height / 2, moreGameIcons[13].width, moreGameIcons[13].height), moreGameIcons[13], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.birdactivity");
 		}
-		if (GUI.Button(new Rect((float)Screen.width / 1.2f - moreGameIcons[14].width / 2, (float)Screen.height / 1.5f - moreGameIcons[14].height / 2, moreGameIcons[14].width, moreGameIcons[14].height), moreGameIcons[14], string.Empty))
+		if (GUI.Button(new Rect(Screen.width / 1.2f - moreGameIcons[14].width / 2, Screen.height / 1.5f - moreGameIcons[14].height / 2, moreGameIcons[14].width, moreGameIcons[14].height), moreGameIcons[14], string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/apps/details?id=com.sollevan.yogatraining");
 		}
-		if (GUI.Button(new Rect((float)Screen.width - (float)vicMoreGamesButton.width * 1.75f, (float)Screen.height - (float)vicMoreGamesButton.height * 2.15f, vicMoreGamesButton.width, vicMoreGamesButton.height), vicMoreGamesButton, string.Empty))
+		if (GUI.Button(new Rect(Screen.width - vicMoreGamesButton.width * 1.75f, Screen.height - vicMoreGamesButton.height * 2.15f, vicMoreGamesButton.width, vicMoreGamesButton.height), vicMoreGamesButton, string.Empty))
 		{
 			CBUIManager.ShowInterstitial();
 			Application.OpenURL("https://play.google.com/store/search?q=sollevan&c=apps");
