@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -523,9 +522,7 @@ public class MainMenuScript : MonoBehaviour
 	public virtual void ShowDevice()
 	{
 		GUILayout.Label("Unity player version " + Application.unityVersion);
-		// Boo runtime concatenation is used because graphicsMemorySize is an int mixed with
-		// strings.
-		GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Graphics: ", SystemInfo.graphicsDeviceName), " "), SystemInfo.graphicsMemorySize), "MB\n"), SystemInfo.graphicsDeviceVersion), "\n"), SystemInfo.graphicsDeviceVendor));
+		GUILayout.Label("Graphics: " + SystemInfo.graphicsDeviceName + " " + SystemInfo.graphicsMemorySize + "MB\n" + SystemInfo.graphicsDeviceVersion + "\n" + SystemInfo.graphicsDeviceVendor);
 		GUILayout.Label("Shadows: " + SystemInfo.supportsShadows);
 		GUILayout.Label("Image Effects:" + SystemInfo.supportsImageEffects);
 		GUILayout.Label("Render Textures: " + SystemInfo.supportsRenderTextures);

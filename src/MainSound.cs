@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -16,7 +15,7 @@ public class MainSound : MonoBehaviour
 		audio.volume = 1f;
 		audio.loop = true;
 		audio.Play();
-		print(RuntimeServices.op_Addition("Audio Playing ", audio.isPlaying));
+		print("Audio Playing " + audio.isPlaying);
 	}
 
 	public virtual void Start()
