@@ -259,7 +259,7 @@ public class MainMenuScript : MonoBehaviour
 			switch (currentPage)
 			{
 			case Page.Main:
-				StartGame();
+				ShowMainPage();
 				break;
 			case Page.Options:
 				ShowSettings();
@@ -282,10 +282,9 @@ public class MainMenuScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Despite its name this draws the main-page buttons; it does not load a level unless Play is
-	/// clicked.
+	/// Draws the main-page buttons; a level loads only when Play is clicked.
 	/// </summary>
-	public virtual void StartGame()
+	public virtual void ShowMainPage()
 	{
 		GUI.DrawTexture(new Rect(15f, Screen.height - goProTexture.height + 5, goProTexture.width / 1.2f, goProTexture.height / 1.2f), goProTexture);
 		// Button widths are texture width divided by 1.4 while heights stay full, so images are
